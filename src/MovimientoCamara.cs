@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class MovimientoCamara : MonoBehaviour {
+    public float targetY;
+	void Update () {
+        Vector3 posicionMade = transform.position;
+        // Covers deltaTime of the remaining gap per frame, about 1.7% at 60 fps.
+        posicionMade.y = Mathf.Lerp(transform.position.y, targetY, 1f*Time.deltaTime);
+        transform.position = posicionMade;
+	
+	}
+}
