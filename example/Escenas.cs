@@ -24,6 +24,23 @@ public static class Escenas
             Con<lanzaCajasDemo>("lanzaCajasDemo", -3, -8).listaCajas = Cajas();
             Caja(Con<TriggerDemo>("TriggerDemo", 0, -14).gameObject, 40, 2).isTrigger = true;
         });
+        Escena("instrucciones1", () => Script<botonCheck>("botonCheck").clickSound = new AudioClip("click"));
+        Escena("instrucciones2", () => Script<botonCheck2>("botonCheck2").clickSound = new AudioClip("click"));
+        Escena("dificultadesMenu", () =>
+        {
+            ScriptBotonesDificultades menu = Script<ScriptBotonesDificultades>("menu");
+            menu.btn1 = Boton("Easy", 4);
+            menu.btn2 = Boton("Medium", 1);
+            menu.btn3 = Boton("Hard", -2);
+            menu.btn4 = Boton("Menu", -5);
+            menu.clickSound = new AudioClip("click");
+        });
+        Escena("scoreMenu", () =>
+        {
+            mostrarScore score = Script<mostrarScore>("mostrarScore");
+            score.textoScore = Con<Text>("textoScore", 0, 2);
+            score.clickSound = new AudioClip("click");
+        });
     }
 
     /// <summary>Every scene has its camera, at 0 0.</summary>

@@ -33,4 +33,12 @@ public abstract class Escena
     protected static GameObject Objeto(string nombre) => Host.Objetos.First(o => o.name == nombre);
     protected static List<GameObject> Cajas() => Host.Objetos.Where(o => o.name.EndsWith("(Clone)")).ToList();
     protected static int Veces(string linea) => Host.Impreso.Count(l => l == linea);
+
+    /// <summary>From the main menu to difficulty selection, as a player who has played before.</summary>
+    protected static void Dificultades()
+    {
+        PlayerPrefs.SetInt("hasPlayed", 1);
+        Cargar("mainMenu");
+        Correr("click irAJuego", "wait 0.3");
+    }
 }
