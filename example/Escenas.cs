@@ -41,6 +41,20 @@ public static class Escenas
             score.textoScore = Con<Text>("textoScore", 0, 2);
             score.clickSound = new AudioClip("click");
         });
+        Escena("juegoFacil", () => Juego(6));
+        Escena("juegoMedio", () => Juego(5));
+        Escena("juegoDificil", () => Juego(4.5f));
+        Escena("juegoFin", () =>
+        {
+            mostrarScoreAlFinal fin = Script<mostrarScoreAlFinal>("mostrarScoreAlFinal");
+            fin.textDif = Con<Text>("textDif", 0, 6);
+            fin.textScore = Con<Text>("textScore", 0, 3);
+            fin.textBest = Con<Text>("textBest", 0, 0);
+            fin.textNewHighscore = Con<Text>("textNewHighscore", 0, -3);
+            fin.clickSound = new AudioClip("click");
+            fin.highscoreSound = new AudioClip("highscore");
+            fin.lostSound = new AudioClip("lost");
+        });
     }
 
     /// <summary>Every scene has its camera, at 0 0.</summary>
@@ -49,6 +63,30 @@ public static class Escenas
         Con<Camera>("Main Camera", 0, 0);
         armar();
     });
+
+    /// <summary>The ground about y 0, walls, the thrower below the ground to the right, and the trigger far
+    /// below that loses a life for every box that nobody catches.</summary>
+    static void Juego(float delayDisparo)
+    {
+        Camera.main.gameObject.AddComponent<MovimientoCamara>();
+        Caja(new GameObject("ground"), 6, 1).transform.position = new Vector3(0, -0.5f, 0);
+        MainScript main = Script<MainScript>("MainScript");
+        main.colisionL = Caja(new GameObject("colisionL"), 1, 60).gameObject;
+        main.colisionR = Caja(new GameObject("colisionR"), 1, 60).gameObject;
+        main.colisionUP = Caja(new GameObject("colisionUP"), 50, 1).gameObject;
+        main.bubbleSound = new AudioClip("bubble");
+        LanzaCajas lanza = Script<LanzaCajas>("LanzaCajas", 5, -9);
+        lanza.listaCajas = Cajas();
+        lanza.delayDisparo = delayDisparo;
+        lanza.throwSounds = new[] { new AudioClip("throw1"), new AudioClip("throw2") };
+        Con<ScoreManager>("ScoreManager", 0, 0).textoScore = Con<Text>("textoScore", -3, 9);
+        Trigger trigger = Script<Trigger>("Trigger", 0, -20);
+        Caja(trigger.gameObject, 100, 4).isTrigger = true;
+        trigger.corazon1 = Con<Image>("corazon1", 2, 9);
+        trigger.corazon2 = Con<Image>("corazon2", 3, 9);
+        trigger.corazon3 = Con<Image>("corazon3", 4, 9);
+        trigger.loseSound = new AudioClip("lose");
+    }
 
     /// <summary>The box prefabs, kept out of the scene; their sprites are blank placeholders of a colour.</summary>
     static GameObject[] Cajas()

@@ -26,7 +26,8 @@ public class MenuTests : Escena
     [Fact]
     public void QuienLlegoAUnJuegoVaDirectoALasDificultades()
     {
-        Dificultades();
+        Cargar("juegoFacil");
+        Correr("wait 0.02", "key escape", "click irAJuego", "wait 0.3");
         Assert.Equal("dificultadesMenu", Nivel);
     }
 
