@@ -218,9 +218,8 @@ namespace UnityEngine
 
         public static void Tocar(TouchPhase fase, Vector2 pixel)
         {
-            Vector2 antes = toques.Count > 0 ? toques[0].position : pixel;
             if (toques.Count == 0) toques.Add(new Touch());
-            toques[0] = new Touch { phase = fase, position = pixel, deltaPosition = pixel - antes };
+            toques[0] = new Touch { phase = fase, position = pixel };
         }
         public static void Girar(Vector2 arrastre) =>
             toques.Add(new Touch { phase = TouchPhase.Moved, deltaPosition = arrastre });

@@ -8,9 +8,11 @@ public class JuegoTests : Escena
     /// <summary>A box that appears inside the Trigger, as one that nobody caught.</summary>
     static void Caer()
     {
-        UnityEngine.Object.Instantiate(Uno<LanzaCajas>().listaCajas[0], new Vector3(0, -20, 0), Quaternion.identity);
+        Caja(-20);
         Correr("wait 0.02");
     }
+
+    static GameObject Caja(float y) => (GameObject)UnityEngine.Object.Instantiate(Uno<LanzaCajas>().listaCajas[0], new Vector3(0, y, 0), Quaternion.identity);
 
     static void Perder(string nivel, int score)
     {
@@ -108,7 +110,7 @@ public class JuegoTests : Escena
     {
         Cargar("juegoFacil");
         Uno<MovimientoCamara>().targetY = 3;
-        var caja = (GameObject)UnityEngine.Object.Instantiate(Uno<LanzaCajas>().listaCajas[0], new Vector3(0, -3, 0), Quaternion.identity);
+        GameObject caja = Caja(-3);
         caja.rigidbody2D.gravityScale = 0;
         caja.rigidbody2D.velocity = new Vector2(0, 10);
         Correr("wait 0.3");
@@ -148,13 +150,19 @@ public class JuegoTests : Escena
     }
 
     [Fact]
-    public void ElMejorScoreSeGuardaSoloSiSeSuperaYPorDificultad()
+    public void ElMejorScoreSeGuardaSoloSiSeSuperaYPorDificultadYElFinSuenaPerdido()
     {
         PlayerPrefs.SetInt("easyScore", 2);
         PlayerPrefs.SetInt("mediumScore", 9);
         Perder("juegoMedio", 4);
+        Correr("wait 0.02");
         Assert.Equal(9, PlayerPrefs.GetInt("mediumScore"));
         Assert.Equal(4, PlayerPrefs.GetInt("ultimoScore"));
+        Assert.Equal(new[] { "Medium", "Score: 4", "Best: 9", "" }, Textos());
+        Assert.Contains("sound: lost", Host.Impreso);
+        Assert.DoesNotContain("sound: highscore", Host.Impreso);
+        Correr("click reiniciarJuego", "wait 0.02");
+        Assert.Equal("juegoMedio", Nivel);
         Perder("juegoDificil", 4);
         Assert.Equal(4, PlayerPrefs.GetInt("hardScore"));
         Assert.Equal(2, PlayerPrefs.GetInt("easyScore"));
@@ -162,39 +170,19 @@ public class JuegoTests : Escena
     }
 
     [Fact]
-    public void ElFinMuestraElNuevoRecordYVuelveAlMenu()
+    public void ElFinMuestraElNuevoRecordYUnaVezElInterstitialYVuelveAlMenu()
     {
         Perder("juegoFacil", 3);
-        Correr("wait 0.02");
+        Assert.True(MainScript.interstitial.IsLoaded());
+        Correr("wait 0.1");
         Assert.Equal(new[] { "Easy", "Score: 3", "Best: 3", "New Highscore !" }, Textos());
         Assert.Contains("sound: highscore", Host.Impreso);
+        Assert.Equal(1, Veces("interstitial: shown"));
         Correr("key escape");
         Assert.Equal("mainMenu", Nivel);
         Cargar("juegoFin");
         Correr("click volverAMenu", "wait 0.02");
         Assert.Equal("mainMenu", Nivel);
-    }
-
-    [Fact]
-    public void ElFinSinRecordSuenaPerdidoYReiniciaLaMismaDificultad()
-    {
-        PlayerPrefs.SetInt("mediumScore", 9);
-        Perder("juegoMedio", 4);
-        Correr("wait 0.02");
-        Assert.Equal(new[] { "Medium", "Score: 4", "Best: 9", "" }, Textos());
-        Assert.Contains("sound: lost", Host.Impreso);
-        Assert.DoesNotContain("sound: highscore", Host.Impreso);
-        Correr("click reiniciarJuego", "wait 0.02");
-        Assert.Equal("juegoMedio", Nivel);
-    }
-
-    [Fact]
-    public void ElFinMuestraUnaVezElInterstitialDelJuego()
-    {
-        Perder("juegoFacil", 0);
-        Assert.True(MainScript.interstitial.IsLoaded());
-        Correr("wait 0.1");
-        Assert.Equal(1, Veces("interstitial: shown"));
     }
 
     [Fact]
