@@ -15,6 +15,7 @@ public class MainScript : MonoBehaviour {
      private void RequestInterstitial()
     {
         string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+        if(interstitial!=null) interstitial.Destroy();
         interstitial = new InterstitialAd(adUnitId);
 
         AdRequest request = new AdRequest.Builder().Build();
@@ -72,7 +73,7 @@ public class MainScript : MonoBehaviour {
 				
 		        }
             }
-            if(Input.GetTouch(0).phase == TouchPhase.Ended)
+            if(Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled)
             {
                 if(objetoAgarrado!=null)
                 {
@@ -90,7 +91,7 @@ public class MainScript : MonoBehaviour {
     }
 	
 	void FixedUpdate () {
-	    // Reads touch 0 each step; Update clears the held object when that touch ends.
+	    // Reads touch 0 each step; Update clears the held object when that touch ends or is canceled.
 	    if(objetoAgarrado != null)
         {
                 Vector3 posicionTouch = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);

@@ -24,9 +24,9 @@ public class ScriptBotones : MonoBehaviour {
         {
             pantalla = 1;
         }
-      btn1.image.CrossFadeAlpha(1f, 0.2f, false);
-      btn2.image.CrossFadeAlpha(1f, 0.2f, false);
-      btn4.image.CrossFadeAlpha(1f, 0.2f, false);
+      btn1.image.CrossFadeAlpha(0f, 0.2f, false);
+      btn2.image.CrossFadeAlpha(0f, 0.2f, false);
+      btn4.image.CrossFadeAlpha(0f, 0.2f, false);
         cambiarPantalla = true;
         audio.PlayOneShot(clickSound);
     }

@@ -55,6 +55,7 @@ public class ScriptBotonesDificultades : MonoBehaviour {
             btn1.image.CrossFadeAlpha(0, 0.2f, false);
             btn2.image.CrossFadeAlpha(0, 0.2f, false);
             btn3.image.CrossFadeAlpha(0, 0.2f, false);
+            btn4.image.CrossFadeAlpha(0, 0.2f, false);
             pantalla = 4;
             cambiarPantalla = true;
 

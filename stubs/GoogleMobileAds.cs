@@ -1,6 +1,6 @@
 // Stand-in for the mobile ad service (namespace GoogleMobileAds.Api): no network, nothing paid, no ad
 // drawn. The banner prints a line on LoadAd, Show and Hide; an interstitial is loaded after LoadAd until
-// Show, which prints a line.
+// Destroy or Show, which prints a line.
 using UnityEngine;
 
 namespace GoogleMobileAds.Api
@@ -53,6 +53,7 @@ namespace GoogleMobileAds.Api
         }
         public void LoadAd(AdRequest request) => cargado = true;
         public bool IsLoaded() => cargado;
+        public void Destroy() => cargado = false;
         public void Show()
         {
             cargado = false;

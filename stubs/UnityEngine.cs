@@ -225,13 +225,13 @@ namespace UnityEngine
             toques.Add(new Touch { phase = TouchPhase.Moved, deltaPosition = arrastre });
         public static void PulsarEscape() => escape = true;
 
-        /// <summary>After a frame: a Began or Moved touch stays as Stationary, an Ended one is gone.</summary>
+        /// <summary>After a frame: a Began or Moved touch stays as Stationary, an Ended or Canceled one is gone.</summary>
         internal static void Avanzar()
         {
             escape = false;
             if (toques.Count > 1) toques.RemoveRange(1, toques.Count - 1);
             if (toques.Count == 0) return;
-            if (toques[0].phase == TouchPhase.Ended) toques.Clear();
+            if (toques[0].phase >= TouchPhase.Ended) toques.Clear();
             else toques[0] = new Touch { phase = TouchPhase.Stationary, position = toques[0].position };
         }
     }

@@ -92,6 +92,14 @@ public class JuegoTests : Escena
     }
 
     [Fact]
+    public void UnToqueCanceladoSueltaLaCaja()
+    {
+        GameObject caja = Agarrar();
+        Correr("touch canceled 440 400", "wait 0.1");
+        Assert.Equal(1, caja.rigidbody2D.gravityScale);
+    }
+
+    [Fact]
     public void UnaCajaQueAterrizaSubeLaCamaraYLasParedes()
     {
         GameObject caja = Agarrar();

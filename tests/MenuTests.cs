@@ -37,7 +37,7 @@ public class MenuTests : Escena
         Dificultades();
         Assert.False(ScriptBanner.bannerView.visible);
         Correr("key escape");
-        Assert.Equal(new[] { 0f, 0f, 0f, 1f }, new[] { "Easy", "Medium", "Hard", "Menu" }.Select(n => Objeto(n).GetComponent<Image>().alpha));
+        Assert.Equal(new[] { 0f, 0f, 0f, 0f }, new[] { "Easy", "Medium", "Hard", "Menu" }.Select(n => Objeto(n).GetComponent<Image>().alpha));
         Correr("wait 0.1");
         Assert.Equal("dificultadesMenu", Nivel);
         Correr("wait 0.15");
