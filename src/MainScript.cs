@@ -56,9 +56,8 @@ public class MainScript : MonoBehaviour {
             {
                 Vector3 posicionTouch = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 		        Vector2 posicionArrastrable = new Vector2(posicionTouch.x, posicionTouch.y);
-                Vector2 screenPos = Vector2.zero;
 		        // A zero direction makes the ray a point test at the touch position.
-		        RaycastHit2D hit = Physics2D.Raycast(posicionArrastrable, screenPos);
+		        RaycastHit2D hit = Physics2D.Raycast(posicionArrastrable, Vector2.zero);
 				
 				
 		        if(hit.collider != null && hit.collider.rigidbody2D != null)
@@ -103,7 +102,7 @@ public class MainScript : MonoBehaviour {
                 fuerzaDeArrastre*=velDeArrastre;
                 objetoAgarrado.velocity = fuerzaDeArrastre;
                 // Spin is cleared so only the second finger rotates the box.
-                objetoAgarrado.rigidbody2D.angularVelocity = 0;
+                objetoAgarrado.angularVelocity = 0;
 		        // & binds tighter than |: top 10% of the screen, or bottom 10% while above y -1,
 		        // moves the camera.
 		        if (camera_pos.y > 0.9f | camera_pos.y < 0.10f & posicionArrastrable.y>-1 )
