@@ -95,7 +95,7 @@ public class MainScript : MonoBehaviour {
         {
                 Vector3 posicionTouch = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 	    	    Vector2 posicionArrastrable = new Vector2(posicionTouch.x, posicionTouch.y);
-                Vector2 camera_pos = Camera.main.WorldToViewportPoint(posicionArrastrable);
+                Vector2 posicionViewport = Camera.main.WorldToViewportPoint(posicionArrastrable);
                 // Velocity scales with distance to the finger: 2 units away times 6 gives 12
                 // units/s, easing in as it closes.
                 Vector2 fuerzaDeArrastre = posicionArrastrable-objetoAgarrado.position;
@@ -105,7 +105,7 @@ public class MainScript : MonoBehaviour {
                 objetoAgarrado.angularVelocity = 0;
 		        // & binds tighter than |: top 10% of the screen, or bottom 10% while above y -1,
 		        // moves the camera.
-		        if (camera_pos.y > 0.9f | camera_pos.y < 0.10f & posicionArrastrable.y>-1 )
+		        if (posicionViewport.y > 0.9f | posicionViewport.y < 0.10f & posicionArrastrable.y>-1 )
                 {
 		        	Camera.main.GetComponent<MovimientoCamara>().targetY = posicionArrastrable.y;
                 }

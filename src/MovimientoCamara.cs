@@ -3,10 +3,10 @@ using UnityEngine;
 public class MovimientoCamara : MonoBehaviour {
     public float targetY;
 	void Update () {
-        Vector3 posicionMade = transform.position;
+        Vector3 posicionNueva = transform.position;
         // Covers deltaTime of the remaining gap per frame, about 1.7% at 60 fps.
-        posicionMade.y = Mathf.Lerp(transform.position.y, targetY, 1f*Time.deltaTime);
-        transform.position = posicionMade;
+        posicionNueva.y = Mathf.Lerp(transform.position.y, targetY, 1f*Time.deltaTime);
+        transform.position = posicionNueva;
 	
 	}
 }
