@@ -5,7 +5,7 @@ public class MovimientoCamara : MonoBehaviour {
 	void Update () {
         Vector3 posicionNueva = transform.position;
         // Covers deltaTime of the remaining gap per frame, about 1.7% at 60 fps.
-        posicionNueva.y = Mathf.Lerp(transform.position.y, targetY, 1f*Time.deltaTime);
+        posicionNueva.y = Mathf.Lerp(transform.position.y, targetY, Time.deltaTime);
         transform.position = posicionNueva;
 	
 	}

@@ -52,7 +52,7 @@ public class mostrarScoreAlFinal : MonoBehaviour {
 			}
 		}
 		
-		textDif.text="" + dif;
+		textDif.text=dif;
 		textScore.text="Score: " + PlayerPrefs.GetInt ("ultimoScore");
 	}
 	
